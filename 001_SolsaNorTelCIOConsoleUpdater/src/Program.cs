@@ -1,0 +1,39 @@
+using System;
+
+namespace SolsaNor.TelCIO.Console.Updater {
+    public class Program {
+        public static int Main(string[] args) {
+            log4net.Config.XmlConfigurator.Configure();
+            log.Info("Application Start");
+
+            var queryMode = string.Empty;
+            if (args.Length != 0) {
+                foreach (var item in args) {
+                    if (item.StartsWith("-queryMode:")) {
+                        var split = item.Split(':');
+                        if (split[1] != null)
+                            queryMode = split[1];
+                    }
+                }
+            } else {
+                queryMode = "UpdaterTelCIO";
+            }
+
+            try {
+
+                var configLoader = new SolsaNor.TelCIO.Library.ConfigurationLoader();
+                var config = new SolsaNor.TelCIO.Library.Model.FullConfiguration();
+                Library.ApplicationUpdater updat = new Library.ApplicationUpdater(configLoader.GetFullConfiguration(), queryMode);
+                updat.CheckLatestApp();
+
+                log.Info("Application End");
+                return 0;
+            } catch (Exception ex) {
+                log.Error("Error on updating", ex);
+                return -1;
+            }
+        }
+
+        protected static readonly log4net.ILog log = log4net.LogManager.GetLogger("TelCIO");
+    }
+}
