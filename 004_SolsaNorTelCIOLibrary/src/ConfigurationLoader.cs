@@ -171,7 +171,7 @@ namespace SolsaNor.TelCIO.Library
                 if (ConfigHasKey(config, "PlanNoStartAfterReboot")) config.AppSettings.Settings.Remove("PlanNoStartAfterReboot");
                 if (ConfigHasKey(config, "UpdateAfterRestart")) config.AppSettings.Settings.Remove("UpdateAfterRestart");
 
-                config.Save(ConfigurationSaveMode.Modified);
+                config.Save(ConfigurationSaveMode.Full);
                 ConfigurationManager.RefreshSection("appSettings");
             }
             catch (System.Exception ex)

@@ -1,4 +1,4 @@
-using Elvivio.TelCIO.Model;
+using SolsaNor.TelCIO.Model;
 
 using System.Collections.Generic;
 
@@ -18,6 +18,44 @@ namespace SolsaNor.TelCIO.Library.Model
         public TelCIOPassport TelCIOPassport { get; set; }
         public ProductsConfiguration Products { get; set; }
         public MiscellanyConfiguration Miscellany { get; set; }
+    }
+    #endregion
+
+    #region FtpConfiguration
+    public class FtpConfiguration
+    {
+        public bool IsActive { get; set; }
+        public string Ip { get; set; }
+        public string Port { get; set; }
+        public string Id { get; set; }
+        public string Password { get; set; }
+        public string Type { get; set; }
+        public string Mode { get; set; }
+    }
+    #endregion
+
+    #region MailConfiguration
+    public class MailConfiguration
+    {
+        public string To { get; set; }
+        public string Copy { get; set; }
+        public string ServerName { get; set; }
+        public string Port { get; set; }
+        public string UserName { get; set; }
+        public string Password { get; set; }
+        public string Email { get; set; }
+    }
+    #endregion
+
+    #region ProxyConfiguration
+    public class ProxyConfiguration
+    {
+        public string Type { get; set; }
+        public string Ip { get; set; }
+        public string Port { get; set; }
+        public string UserName { get; set; }
+        public string Password { get; set; }
+        public string Domaine { get; set; }
     }
     #endregion
 
