@@ -40,7 +40,7 @@ namespace SolsaNor.TelCIO.Library
             listNode.Add("MailUser");
 
             var configurationDocument = new XmlDocument();
-            configurationDocument.Load(commonPath + "\\Planification.config");
+            configurationDocument.Load(ConfigurationUtility.GetConfigFullPathName(commonPath));
             var appSettings = configurationDocument.GetElementsByTagName("add");
             foreach (var Key in listNode)
             {

@@ -97,7 +97,7 @@ namespace SolsaNor.TelCIO.Library
             try
             {
                 GetProductUpdateFile(productName);
-                string cioPath = fileConfig.Products.Products[productName].Folder + "\\";
+                string cioPath = fileConfig.Products.Products[productName].Folder + Path.DirectorySeparatorChar;
 
                 UpdateFileReader fileReader = new UpdateFileReader(cioPath + "Update.xml");
                 List<FileUpdateInfo> infos = fileReader.GetFileUpdateInfos();
@@ -466,7 +466,7 @@ namespace SolsaNor.TelCIO.Library
 
         private void GetProductUpdateFile(string product)
         {
-            GetFile(fileConfig.Products.Products[product].Folder, @"\Update.xml", serviceUrl + "/api/distribution/GetProductUpdateFile?productName=" + product);
+            GetFile(fileConfig.Products.Products[product].Folder, Path.DirectorySeparatorChar + "Update.xml", serviceUrl + "/api/distribution/GetProductUpdateFile?productName=" + product);
         }
 
         private void GetFile(string folder, string fileName, string url)

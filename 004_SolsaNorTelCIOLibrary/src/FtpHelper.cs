@@ -26,7 +26,7 @@ namespace SolsaNor.TelCIO.Library
                 var destinationFileName = Path.GetFileName(source);
 
                 var port = string.IsNullOrEmpty(configuration.Port) ? string.Empty : ":" + configuration.Port;
-                var construct = "ftp://"+configuration.Ip + port + "/" + destinationName;
+                var construct = "ftp://"+configuration.Ip + port + "/" + destinationFileName;
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(construct);
                 request.Credentials = new NetworkCredential(configuration.Id, configuration.Password);
                 request.UsePassive = configuration.Mode == "PASSIF";

@@ -94,7 +94,7 @@ namespace SolsaNor.TelCIO.Library
                 else
                 {
                     SmtpClient smtpClient = new SmtpClient(mailConfig.ServerName, smtpPort);
-                    smtpClient.UseDefaultCredentials = true;
+                    smtpClient.UseDefaultCredentials = Type.GetType("Mono.Runtime") == null;
                     if (!string.IsNullOrEmpty(mailConfig.UserName) && !string.IsNullOrEmpty(mailConfig.Password))
                     {
                         smtpClient.Credentials = new NetworkCredential(mailConfig.UserName, mailConfig.Password);
