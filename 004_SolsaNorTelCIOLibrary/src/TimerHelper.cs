@@ -73,7 +73,7 @@ namespace SolsaNor.TelCIO.Library
                     var arguments = " -queryMode:WinService";
                     var currentPath = Path.GetDirectoryName(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
 
-                    fileName = currentPath + "\\UpdaterTelCIO\\Elvivio.TelCIO.Console.UpdaterTelCIO.exe";
+                    fileName = Path.Combine(currentPath, "UpdaterTelCIO", "Elvivio.TelCIO.Console.UpdaterTelCIO.exe");
 
                     try
                     {
@@ -91,7 +91,7 @@ namespace SolsaNor.TelCIO.Library
 
 
 
-                    fileName = currentPath + "\\UpdaterDistrib\\Elvivio.TelCIO.Console.UpdaterDistrib.exe";
+                    fileName = Path.Combine(currentPath, "UpdaterDistrib", "Elvivio.TelCIO.Console.UpdaterDistrib.exe");
 
                     try
                     {
