@@ -53,5 +53,22 @@ namespace SolsaNor.TelCIO.Tests
 
             Assert.Equal(keys, Keys());
         }
+    
+        [Fact]
+        public void PassportVersionAndPlanTimeAreSavedAlone()
+        {
+            TestRoot.ResetCommon();
+            var saver = new ConfigurationSaver("");
+
+            saver.SavePassportConfiguration(new TelCIOPassport { TelCIOKey = "cle", TelCIOVersion = "3.1.0" });
+            saver.SaveTelCIOVersionConfiguration(new TelCIOPassport { TelCIOVersion = "3.2.0" });
+            saver.SavePlanTimeConfiguration(new PlanConfiguration { Time = "03:15" });
+
+            var loaded = new ConfigurationLoader("").GetFullConfiguration();
+            Assert.Equal("cle", loaded.TelCIOPassport.TelCIOKey);
+            Assert.Equal("3.2.0", loaded.TelCIOPassport.TelCIOVersion);
+            Assert.Equal("03:15", loaded.Plan.Time);
+            Assert.Equal("http://localhost:9", new ConfigurationLoader("").serviceUrl);
+        }
     }
 }
