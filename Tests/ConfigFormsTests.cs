@@ -115,7 +115,6 @@ namespace SolsaNor.TelCIO.Tests
         public void AnUpdateFromTheExecutionFormFillsTheGridAndTheText()
         {
             services.Configure();
-            if (System.IO.Directory.Exists(System.IO.Path.Combine(services.Work, "CIOdm"))) System.IO.Directory.Delete(System.IO.Path.Combine(services.Work, "CIOdm"), true);
             OnUiThread(() =>
             {
                 using (var form = new ExecutionForm())

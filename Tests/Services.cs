@@ -40,10 +40,11 @@ namespace SolsaNor.TelCIO.Tests
             ServiceUrl = "http://localhost:" + webPort;
         }
 
-        /// <summary>Common/ neuf, l'accès demo et le produit CIOdm configurés (FTP, Processus1, mails)</summary>
+        /// <summary>Common/ neuf, l'accès demo et le produit CIOdm configurés (FTP, Processus1, mails), son dossier vide</summary>
         public FullConfiguration Configure(string password = "demo")
         {
             TestRoot.ResetCommon(ServiceUrl);
+            if (Directory.Exists(Path.Combine(Work, "CIOdm"))) Directory.Delete(Path.Combine(Work, "CIOdm"), true);
             var config = new ConfigurationLoader("").GetFullConfiguration();
             config.Access = new AccessConfiguration { Id = "demo", Password = password };
             config.Ftp = new FtpConfiguration { IsActive = true, Ip = "127.0.0.1", Port = FtpPort.ToString(), Id = "ftpuser", Password = "ftppass", Type = "Binary", Mode = "PASSIF" };

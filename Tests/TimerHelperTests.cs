@@ -33,7 +33,6 @@ namespace SolsaNor.TelCIO.Tests
             var build = Path.Combine(TestRoot.Root, "..");
             foreach (var console in new[] { "UpdaterTelCIO", "UpdaterDistrib" })
                 new BaseClass(TestRoot.Common).DirectoryCopy(Path.Combine(build, console), Path.Combine(TestRoot.Root, console), true);
-            if (Directory.Exists(Path.GetDirectoryName(Product))) Directory.Delete(Path.GetDirectoryName(Product), true);
             var today = (int)DateTime.Today.DayOfWeek;
             var updaterLog = Path.Combine(TestRoot.Root, "Logs", "UpdaterTelCIO.log");
             var distribLog = Path.Combine(TestRoot.Root, "Logs", "UpdaterDistrib.log");

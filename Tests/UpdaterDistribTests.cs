@@ -15,7 +15,6 @@ namespace SolsaNor.TelCIO.Tests
         public UpdaterDistribTests(Services services)
         {
             this.services = services;
-            if (Directory.Exists(Path.Combine(services.Work, "CIOdm"))) Directory.Delete(Path.Combine(services.Work, "CIOdm"), true);
         }
 
         [Fact]
