@@ -86,6 +86,20 @@ namespace SolsaNor.TelCIO.Tests
             Assert.True(saved.Products.Products["CIOdm"].DownloadEnabled);
         }
 
+        // ferme la fenêtre comme l'utilisateur : FormClosing montre Quit, on y clique le bouton, puis on la rouvre
+        private static void CloseAndAnswer(ConfigurationForm form, string button)
+        {
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) => (Application.OpenForms["Quit"] as Quit)?.Controls.Find(button, false).OfType<Button>().Single().PerformClick();
+                timer.Start();
+                form.Close();
+            }
+            Assert.False(form.Visible);
+            form.Show();
+            Assert.True(form.Enabled);
+        }
+
         [Fact]
         public void QuitYesSavesTheConfigurationAndNoDoesNot()
         {
@@ -97,14 +111,11 @@ namespace SolsaNor.TelCIO.Tests
                     form.Show();
                     Field<TextBox>(form, "txtProcessus2").Text = "/bin/true non";
                     Assert.True(GlobalLock.GetLock());
-                    using (var quit = new Quit()) Call(quit, "quit_btn_no_Click");
-                    Assert.False(form.Visible);
+                    CloseAndAnswer(form, "quit_btn_no");
                     Assert.Equal("", new ConfigurationLoader("").GetProcessusConfiguration().Processus2);
 
-                    form.Show();
                     Field<TextBox>(form, "txtProcessus2").Text = "/bin/true oui";
-                    using (var quit = new Quit()) Call(quit, "quit_btn_yes_Click");
-                    Assert.False(form.Visible);
+                    CloseAndAnswer(form, "quit_btn_yes");
                     Assert.False(GlobalLock.GetLock());
                     Assert.Equal("/bin/true oui", new ConfigurationLoader("").GetProcessusConfiguration().Processus2);
                 }

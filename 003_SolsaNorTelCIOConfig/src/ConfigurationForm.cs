@@ -188,6 +188,7 @@ namespace SolsaNor.TelCIO.Config
                 {
                     quit.ShowDialog(this);
                 }
+                Enabled = true;
             }
             else
             {
