@@ -91,7 +91,7 @@ namespace SolsaNor.TelCIO.Tests
         {
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
-                timer.Tick += (s, e) => (Application.OpenForms["Quit"] as Quit)?.Controls.Find(button, false).OfType<Button>().Single().PerformClick();
+                timer.Tick += (s, e) => { if (Application.OpenForms["Quit"] is Quit quit) Field<Button>(quit, button).PerformClick(); };
                 timer.Start();
                 form.Close();
             }

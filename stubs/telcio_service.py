@@ -92,7 +92,8 @@ class Handler(BaseHTTPRequestHandler):
             return self.send(200, (xml + '</Files></Update>').encode(), 'application/xml')
         if route == '/api/distribution/getlatestproduct':
             folder = os.path.join(DATA, 'products', product)
-            return self.send_file(os.path.join(folder, zips(folder)[-1])) if zips(folder) else self.send(204)
+            latest = zips(folder)
+            return self.send_file(os.path.join(folder, latest[-1])) if latest else self.send(204)
         if route == '/api/distribution/getciodmdelta':
             if 'CIOdm' not in names:
                 return self.send(403)
