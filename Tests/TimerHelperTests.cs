@@ -1,9 +1,12 @@
 namespace SolsaNor.TelCIO.Tests
 {
     using System;
+    using System.Diagnostics;
     using System.IO;
     using System.Threading;
+    using System.Threading.Tasks;
     using SolsaNor.TelCIO.Library;
+    using SolsaNor.TelCIO.Library.Model;
     using Xunit;
 
     [Collection("TestRoot")]
@@ -55,6 +58,45 @@ namespace SolsaNor.TelCIO.Tests
             }
             Assert.True(File.Exists(Product));
             Assert.Contains("Application End", File.ReadAllText(updaterLog));
+        }
+
+        [Fact]
+        public void TheServiceKeepsRunningWhenThePlannedTimeItReadsBackIsUnreadable()
+        {
+            var service = Path.Combine(TestRoot.Root, "WindowsService");
+            new BaseClass(TestRoot.Common).DirectoryCopy(Path.Combine(TestRoot.Root, "..", "WindowsService"), service, true);
+            var log = Path.Combine(TestRoot.Root, "Logs", "WindowsService.log");
+            File.Delete(log);
+            bool Logged(string text) => File.Exists(log) && File.ReadAllText(log).Contains(text);
+            var today = (int)DateTime.Today.DayOfWeek;
+            Plan(DateTime.Now.AddSeconds(4), "1234567".Replace((today == 0 ? 7 : today).ToString(), ""));
+
+            using (var host = Process.Start(new ProcessStartInfo("mono-service", $"--no-daemon -d:{service} -l:{Path.Combine(services.Work, "service.lock")} Elvivio.TelCIO.WindowsService.exe") { UseShellExecute = false }))
+            {
+                try
+                {
+                    for (var i = 0; i < 100 && !Logged("Next Exec"); i++) Thread.Sleep(100);
+                    // l'heure relue à la fin du tour est illisible
+                    new ConfigurationSaver("").SavePlanTimeConfiguration(new PlanConfiguration { Time = "25:99" });
+                    for (var i = 0; i < 100 && !host.HasExited && !Logged("Error on TimerElapsed"); i++) Thread.Sleep(100);
+                    Thread.Sleep(500);
+                    Assert.False(host.HasExited);
+                }
+                finally
+                {
+                    if (!host.HasExited) host.Kill();
+                }
+            }
+            Assert.True(Logged("Error on TimerElapsed"));
+        }
+
+        [Fact]
+        public void StartProcessWaitsForAChildThatWritesMoreThanAPipeHolds()
+        {
+            var run = Task.Run(() => ProcessLauncher.StartProcess("/bin/sh", "-c \"head -c 300000 /dev/zero; head -c 300000 /dev/zero >&2\"").ExitCode);
+
+            Assert.True(run.Wait(30000));
+            Assert.Equal(0, run.Result);
         }
     }
 }

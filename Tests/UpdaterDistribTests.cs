@@ -83,6 +83,18 @@ namespace SolsaNor.TelCIO.Tests
         }
 
         [Fact]
+        public void SendMailCopiesEveryAddressOfACopyListWithDoubleOrTrailingSpaces()
+        {
+            var mail = new MailConfiguration { To = "client@example.com", Copy = "copie1@example.com  copie2@example.com ", ServerName = "127.0.0.1", Port = services.SmtpPort.ToString(), Email = "telcio@example.com" };
+            var mails = services.Mails();
+
+            Assert.True(new MailHelper(mail, new ProductsConfiguration()).SendMail("copies", "corps"));
+
+            Assert.Equal(mails + 1, services.Mails());
+            Assert.Contains(Directory.GetFiles(services.MailDir).Select(File.ReadAllText), m => m.Contains("Subject: copies") && m.Contains("copie1@example.com") && m.Contains("copie2@example.com"));
+        }
+
+        [Fact]
         public void GetDateLocalVersionReadsDistribDateAndCIOdmVersionName()
         {
             var folder = Path.Combine(services.Work, "distrib");

@@ -1,7 +1,10 @@
 namespace SolsaNor.TelCIO.Tests
 {
+    using System;
     using System.IO;
+    using System.Text;
     using Ionic.Zip;
+    using Ionic.Zlib;
     using SolsaNor.TelCIO.Library;
     using Xunit;
 
@@ -30,19 +33,29 @@ namespace SolsaNor.TelCIO.Tests
             new ApplicationUpdater(config, "UpdaterTelCIO").CheckLatestApp();
             Assert.False(Directory.Exists(temp));
 
-            using (var zip = new ZipFile())
+            var served = Path.Combine(services.Data, "app", "TelCIO_3.1.0.zip");
+            using (var zip = new ZipFile { CompressionLevel = CompressionLevel.None })
             {
                 zip.AddEntry("Config/version.txt", "3.1.0");
                 zip.AddEntry("UpdaterDistrib/version.txt", "3.1.0");
-                zip.Save(Path.Combine(services.Data, "app", "TelCIO_3.1.0.zip"));
+                zip.Save(served);
             }
             try
             {
+                // une archive abîmée : l'extraction échoue au second fichier, rien n'est remplacé
+                var good = File.ReadAllBytes(served);
+                var bad = (byte[])good.Clone();
+                bad[Encoding.ASCII.GetString(bad).LastIndexOf("3.1.0")] = (byte)'X';
+                File.WriteAllBytes(served, bad);
+                Assert.ThrowsAny<Exception>(() => new ApplicationUpdater(config, "UpdaterTelCIO").CheckLatestApp());
+                Assert.Equal("3.0.0", File.ReadAllText(Path.Combine(TestRoot.Root, "Config", "version.txt")));
+
+                File.WriteAllBytes(served, good);
                 new ApplicationUpdater(config, "UpdaterTelCIO").CheckLatestApp();
             }
             finally
             {
-                File.Delete(Path.Combine(services.Data, "app", "TelCIO_3.1.0.zip"));
+                File.Delete(served);
             }
 
             Assert.Equal("3.1.0", File.ReadAllText(Path.Combine(TestRoot.Root, "Config", "version.txt")));

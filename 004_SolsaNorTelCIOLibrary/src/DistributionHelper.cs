@@ -42,6 +42,7 @@ namespace SolsaNor.TelCIO.Library
             try
             {
                 WebResponse response = webRequest.GetResponse();
+                response.Close();
             }
             catch (Exception ex)
             {
@@ -253,6 +254,7 @@ namespace SolsaNor.TelCIO.Library
                         catch(Exception ex)
                         {
                             log.Error(string.Format("Error on extracting application zip file {0} - {1} ", zip, ex));
+                            throw;
                         }
                     }
                     try
@@ -339,6 +341,11 @@ namespace SolsaNor.TelCIO.Library
             }
             catch
             {
+                throw;
+            }
+            finally
+            {
+                service.Close();
             }
         }
         #region private functions
@@ -410,15 +417,20 @@ namespace SolsaNor.TelCIO.Library
                 if(httpWebResponse.StatusCode == HttpStatusCode.NoContent)
                 {
                     log.DebugFormat("StatusCode {0} ",httpWebResponse.StatusCode.ToString());
+                    response.Close();
                     return;
                 }
                 else if (httpWebResponse.StatusCode == HttpStatusCode.Unauthorized)
                 {
                     log.DebugFormat("StatusCode {0} > {1}", httpWebResponse.StatusCode.ToString(), "Problème lors de la récupération de la mise à jour.");
+                    response.Close();
                     return;
                 }
                 else
+                {
+                    response.Close();
                     throw new Exception(httpWebResponse.StatusCode.ToString());
+                }
             }
 
             if (!System.IO.Directory.Exists(targetFolderPath))
@@ -535,6 +547,10 @@ namespace SolsaNor.TelCIO.Library
             catch (Exception ex)
             {
                 log.Error(string.Format("Error on extracting zip file {0} - {1}", fileName, ex));
+            }
+            finally
+            {
+                response.Close();
             }
         }
         #endregion        

@@ -57,7 +57,10 @@ namespace SolsaNor.TelCIO.Library
                                 {
                                     foreach (var file in resultType.Files)
                                     {
-                                        ftpHelper.UploadFileToFTP(file, file);
+                                        if (!ftpHelper.UploadFileToFTP(file, file))
+                                        {
+                                            throw new Exception(string.Format("Erreur lors du dépôt FTP de {0}", file));
+                                        }
                                     }
                                 }
                                 try

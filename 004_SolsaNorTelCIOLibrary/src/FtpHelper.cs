@@ -45,6 +45,7 @@ namespace SolsaNor.TelCIO.Library
 
                 requestStream.Write(buffer, 0, buffer.Length);
                 requestStream.Close();
+                request.GetResponse().Close();
                 return true;
 
             }

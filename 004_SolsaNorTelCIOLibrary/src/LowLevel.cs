@@ -51,7 +51,7 @@ namespace SolsaNor.TelCIO.Library
                         {
                             if (aLine[5] != null && Regex.IsMatch(aLine[5].Trim(), "^[0-9]{14}$"))
                             {
-                                localVersionDate = DateTime.ParseExact(aLine[5], formatDT14, CultureInfo.CurrentCulture);
+                                localVersionDate = DateTime.ParseExact(aLine[5].Trim(), formatDT14, CultureInfo.CurrentCulture);
                             }
 
                             if (aLine[6] != null)
@@ -64,7 +64,7 @@ namespace SolsaNor.TelCIO.Library
                         {
                             if (aLine[5] != null && Regex.IsMatch(aLine[5].Trim(), "^[0-9]{14}$"))
                             {
-                                localVersionDate = DateTime.ParseExact(aLine[5], formatDT14, CultureInfo.CurrentCulture);
+                                localVersionDate = DateTime.ParseExact(aLine[5].Trim(), formatDT14, CultureInfo.CurrentCulture);
                             }
                         }
                         

@@ -86,7 +86,10 @@ namespace SolsaNor.TelCIO.Library
                         EnableSsl = true,
                         TargetName = "STARTTLS/smtp-mail.outlook.com"
                     };
-                    smptlClient.Send(message);
+                    using (smptlClient)
+                    {
+                        smptlClient.Send(message);
+                    }
 
                     simul = true;
 
@@ -117,7 +120,10 @@ namespace SolsaNor.TelCIO.Library
                     }
 
                     // Send message.
-                    smtpClient.Send(message);
+                    using (smtpClient)
+                    {
+                        smtpClient.Send(message);
+                    }
                     simul = true;
                 }
             }
@@ -166,7 +172,7 @@ namespace SolsaNor.TelCIO.Library
             if(!string.IsNullOrEmpty(mailConfig.Copy))
             {
 
-                var listmail = mailConfig.Copy.Split(' ');
+                var listmail = mailConfig.Copy.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
                 foreach (var item in listmail)
                 {

@@ -25,6 +25,9 @@ namespace SolsaNor.TelCIO.Library
             var process = Process.Start(info);
             if (waiting)
             {
+                // les sorties redirigées sont lues (et ignorées) : un tuyau plein bloquerait le processus
+                process.BeginOutputReadLine();
+                process.BeginErrorReadLine();
                 process.WaitForExit();
             }
             return process;

@@ -79,9 +79,10 @@ namespace SolsaNor.TelCIO.Library
                     {
                         log.Debug(string.Format("StartProcess {0} with the following arguments {1}", fileName, arguments));
 
-                        var process = ProcessLauncher.StartProcess(fileName, arguments);
-
-                        log.Debug(string.Format("Done with the following ExitCode : {0}", process.ExitCode));
+                        using (var process = ProcessLauncher.StartProcess(fileName, arguments))
+                        {
+                            log.Debug(string.Format("Done with the following ExitCode : {0}", process.ExitCode));
+                        }
 
                     }
                     catch (Exception ex)
@@ -96,8 +97,10 @@ namespace SolsaNor.TelCIO.Library
                     try
                     {
                         log.Debug(string.Format("StartProcess {0} with the following arguments {1}", fileName, arguments));
-                        var process = ProcessLauncher.StartProcess(fileName, arguments);
-                        log.Debug(string.Format("Done with the following ExitCode : {0}", process.ExitCode));
+                        using (var process = ProcessLauncher.StartProcess(fileName, arguments))
+                        {
+                            log.Debug(string.Format("Done with the following ExitCode : {0}", process.ExitCode));
+                        }
 
                     }
                     catch (Exception ex)
@@ -123,7 +126,7 @@ namespace SolsaNor.TelCIO.Library
             }
             catch (Exception ex)
             {
-                throw new Exception(string.Format("Error on TimerElapsed > {0}", ex.Message));
+                log.Error(string.Format("Error on TimerElapsed > {0}", ex.Message));
             }
         }
 
