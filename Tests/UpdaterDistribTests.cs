@@ -95,6 +95,16 @@ namespace SolsaNor.TelCIO.Tests
         }
 
         [Fact]
+        public void GetSubscriberInfoTellsCIOspApartFromCIOdc()
+        {
+            var subscriber = new DistributionHelper(services.Configure(), "UpdaterDistrib").GetSubscriberInfo();
+
+            Assert.True(subscriber.IsCiodm);
+            Assert.True(subscriber.IsCioDc);
+            Assert.False(subscriber.IsCiosp);
+        }
+
+        [Fact]
         public void GetDateLocalVersionReadsDistribDateAndCIOdmVersionName()
         {
             var folder = Path.Combine(services.Work, "distrib");

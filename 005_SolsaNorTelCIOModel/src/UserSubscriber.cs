@@ -49,13 +49,13 @@ namespace SolsaNor.TelCIO.Model
         }
 
         /// <summary>
-        /// Enabled Direct Consumption Customer Information / CIOdc.
+        /// Enabled CIOsp.
         /// </summary>
         public bool IsCiosp
         {
             get
             {
-                if (ProductsList.Exists(w => w.Name == "CIOdc"))
+                if (ProductsList.Exists(w => w.Name == "CIOsp"))
                 {
                     return true;
                 }
