@@ -36,6 +36,7 @@ namespace SolsaNor.TelCIO.Config
             executionWorker.WorkerReportsProgress = true;
             executionWorker.DoWork += ExecutionWorker_DoWork;
             executionWorker.ProgressChanged += ExecutionWorker_ProgressChanged;
+            executionWorker.RunWorkerCompleted += ExecutionWorker_RunWorkerCompleted;
         }
 
         protected override void OnShown(EventArgs e)
@@ -180,6 +181,17 @@ namespace SolsaNor.TelCIO.Config
         {
             List<ExecuteProductFilesResultType> returnValue = new ExecutionHelper("WinForms").RunExecution();
             executionWorker.ReportProgress(100, returnValue);
+        }
+
+        private void ExecutionWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                pictureBox.Image = null;
+                richTextBoxExecutionForm.SelectedText += Environment.NewLine;
+                richTextBoxExecutionForm.SelectionColor = Color.Error;
+                richTextBoxExecutionForm.SelectedText += string.Format("Erreur lors de la mise à jour : {0}", e.Error.Message);
+            }
         }
 
         private void ExecutionForm_Resize(object sender, EventArgs e)
