@@ -6,7 +6,7 @@ namespace SolsaNor.TelCIO.Console.Updater {
             log4net.Config.XmlConfigurator.Configure();
             log.Info("Application Start");
 
-            var queryMode = string.Empty;
+            var queryMode = "UpdaterTelCIO";
             if (args.Length != 0) {
                 foreach (var item in args) {
                     if (item.StartsWith("-queryMode:")) {

@@ -10,7 +10,7 @@ namespace SolsaNor.TelCIO.Console.Executor
         public static void Main(string[] args)
         {
             log4net.Config.XmlConfigurator.Configure();
-            string queryMode = string.Empty;
+            string queryMode = "UpdaterDistrib";
 
             if (args.Length > 0)
             {
@@ -40,6 +40,7 @@ namespace SolsaNor.TelCIO.Console.Executor
             catch (Exception e)
             {
                 log.Error("Error on Console Execution ", e);
+                Environment.ExitCode = -1;
             }
             finally
             {
