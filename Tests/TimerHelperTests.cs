@@ -21,6 +21,8 @@ namespace SolsaNor.TelCIO.Tests
 
         private string Product => Path.Combine(services.Work, "CIOdm", "Latest.zip");
 
+        private static string AllDaysButToday => "1234567".Replace(((int)DateTime.Today.DayOfWeek == 0 ? 7 : (int)DateTime.Today.DayOfWeek).ToString(), "");
+
         private void Plan(DateTime time, string days)
         {
             var config = services.Configure();
@@ -36,13 +38,12 @@ namespace SolsaNor.TelCIO.Tests
             var build = Path.Combine(TestRoot.Root, "..");
             foreach (var console in new[] { "UpdaterTelCIO", "UpdaterDistrib" })
                 new BaseClass(TestRoot.Common).DirectoryCopy(Path.Combine(build, console), Path.Combine(TestRoot.Root, console), true);
-            var today = (int)DateTime.Today.DayOfWeek;
             var updaterLog = Path.Combine(TestRoot.Root, "Logs", "UpdaterTelCIO.log");
             var distribLog = Path.Combine(TestRoot.Root, "Logs", "UpdaterDistrib.log");
             File.Delete(updaterLog);
             File.Delete(distribLog);
 
-            Plan(DateTime.Now.AddSeconds(2), "1234567".Replace((today == 0 ? 7 : today).ToString(), ""));
+            Plan(DateTime.Now.AddSeconds(2), AllDaysButToday);
             using (new TimerHelper().GetTimer())
             {
                 Thread.Sleep(6000);
@@ -68,8 +69,7 @@ namespace SolsaNor.TelCIO.Tests
             var log = Path.Combine(TestRoot.Root, "Logs", "WindowsService.log");
             File.Delete(log);
             bool Logged(string text) => File.Exists(log) && File.ReadAllText(log).Contains(text);
-            var today = (int)DateTime.Today.DayOfWeek;
-            Plan(DateTime.Now.AddSeconds(4), "1234567".Replace((today == 0 ? 7 : today).ToString(), ""));
+            Plan(DateTime.Now.AddSeconds(4), AllDaysButToday);
 
             using (var host = Process.Start(new ProcessStartInfo("mono-service", $"--no-daemon -d:{service} -l:{Path.Combine(services.Work, "service.lock")} Elvivio.TelCIO.WindowsService.exe") { UseShellExecute = false }))
             {
