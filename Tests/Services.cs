@@ -29,7 +29,7 @@ namespace SolsaNor.TelCIO.Tests
         public Services()
         {
             Directory.CreateDirectory(FtpDir);
-            new BaseClass(Path.Combine(Repo, "004_SolsaNorTelCIOLibrary", "Common")).DirectoryCopy(Path.Combine(Repo, "stubs", "telcio_data"), Data, true);
+            new BaseClass(Path.Combine(Repo, "SolsaNor.TelCIO.Library", "Common")).DirectoryCopy(Path.Combine(Repo, "stubs", "telcio_data"), Data, true);
             Environment.SetEnvironmentVariable("PATH", Path.Combine(Repo, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH"));
             var webPort = FreePort();
             SmtpPort = FreePort();
