@@ -179,7 +179,7 @@ namespace SolsaNor.TelCIO.Config
 
         private void ExecutionWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            List<ExecuteProductFilesResultType> returnValue = new ExecutionHelper("WinForms").RunExecution();
+            List<ExecuteProductFilesResultType> returnValue = new ExecutionHelper(LowLevel.WinForms).RunExecution();
             executionWorker.ReportProgress(100, returnValue);
         }
 

@@ -10,7 +10,7 @@ namespace SolsaNor.TelCIO.Console.Executor
         public static void Main(string[] args)
         {
             log4net.Config.XmlConfigurator.Configure();
-            string queryMode = "UpdaterDistrib";
+            string queryMode = LowLevel.ConsoleExecutorMode;
 
             if (args.Length > 0)
             {
@@ -27,7 +27,7 @@ namespace SolsaNor.TelCIO.Console.Executor
             }
             else
             {
-                queryMode = "UpdaterDistrib";
+                queryMode = LowLevel.ConsoleExecutorMode;
             }
 
             try

@@ -6,7 +6,7 @@ namespace SolsaNor.TelCIO.Console.Updater {
             log4net.Config.XmlConfigurator.Configure();
             log.Info("Application Start");
 
-            var queryMode = "UpdaterTelCIO";
+            var queryMode = Library.LowLevel.ConsoleUpdaterMode;
             if (args.Length != 0) {
                 foreach (var item in args) {
                     if (item.StartsWith("-queryMode:")) {
@@ -16,7 +16,7 @@ namespace SolsaNor.TelCIO.Console.Updater {
                     }
                 }
             } else {
-                queryMode = "UpdaterTelCIO";
+                queryMode = Library.LowLevel.ConsoleUpdaterMode;
             }
 
             try {

@@ -284,7 +284,7 @@ namespace SolsaNor.TelCIO.Library
                     string processName = string.Empty;
                     try
                     {
-                        foreach (var process in Process.GetProcessesByName("Elvivio.TelCIO.Console.UpdaterDistrib"))
+                        foreach (var process in Process.GetProcessesByName(LowLevel.ProcessAppConsoleExecutorName))
                         {
                             if (!process.HasExited)
                             {
@@ -293,7 +293,7 @@ namespace SolsaNor.TelCIO.Library
                             }
                         }
 
-                        foreach (var process in Process.GetProcessesByName("Elvivio.TelCIO.Config"))
+                        foreach (var process in Process.GetProcessesByName(LowLevel.ConfigProcessName))
                         {
                             if (!process.HasExited)
                             {

@@ -70,10 +70,10 @@ namespace SolsaNor.TelCIO.Library
                 if (planConfig.Days.Contains(dow.ToString()))
                 {
                     var fileName = string.Empty;
-                    var arguments = " -queryMode:WinService";
+                    var arguments = " -queryMode:" + LowLevel.WinServiceMode;
                     var currentPath = Path.GetDirectoryName(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
 
-                    fileName = Path.Combine(currentPath, "UpdaterTelCIO", "Elvivio.TelCIO.Console.UpdaterTelCIO.exe");
+                    fileName = Path.Combine(currentPath, "UpdaterTelCIO", LowLevel.ProcessAppConsoleUpdaterExeName);
 
                     try
                     {
@@ -92,7 +92,7 @@ namespace SolsaNor.TelCIO.Library
 
 
 
-                    fileName = Path.Combine(currentPath, "UpdaterDistrib", "Elvivio.TelCIO.Console.UpdaterDistrib.exe");
+                    fileName = Path.Combine(currentPath, "UpdaterDistrib", LowLevel.ProcessAppConsoleExecutorExeName);
 
                     try
                     {
