@@ -22,7 +22,6 @@ namespace SolsaNor.TelCIO.Console.Updater {
             try {
 
                 var configLoader = new SolsaNor.TelCIO.Library.ConfigurationLoader();
-                var config = new SolsaNor.TelCIO.Library.Model.FullConfiguration();
                 Library.ApplicationUpdater updat = new Library.ApplicationUpdater(configLoader.GetFullConfiguration(), queryMode);
                 updat.CheckLatestApp();
 

@@ -41,20 +41,18 @@ namespace SolsaNor.TelCIO.Library
 
             var configurationDocument = new XmlDocument();
             configurationDocument.Load(ConfigurationUtility.GetConfigFullPathName(commonPath));
-            var appSettings = configurationDocument.GetElementsByTagName("add");
             foreach (var Key in listNode)
             {
                 var removeThis = configurationDocument.SelectSingleNode("//appSettings/add[@key='" + Key + "']");
                 configurationDocument.DocumentElement.FirstChild.RemoveChild(removeThis);
             }
-            return configurationDocument.InnerXml.ToString();
+            return configurationDocument.InnerXml;
         }
 
         public TelCIOPassport GetTelCIOPassportConfiguration()
         {
             var fileMap = ConfigurationUtility.GetCommonFileMap(commonPath);
             var config = ConfigurationManager.OpenMappedExeConfiguration(fileMap, ConfigurationUserLevel.None);
-            config.ToString();
             return new TelCIOPassport
             {
                 TelCIOKey = config.AppSettings.Settings["TelCIOKey"].Value,
@@ -66,7 +64,6 @@ namespace SolsaNor.TelCIO.Library
         {
             var fileMap = ConfigurationUtility.GetConfigFileMap(commonPath);
             var config = ConfigurationManager.OpenMappedExeConfiguration(fileMap, ConfigurationUserLevel.None);
-            config.ToString();
 
             var produit = new ProductsConfiguration();
             produit.Products = new Dictionary<string, AbonnementConfiguration>();

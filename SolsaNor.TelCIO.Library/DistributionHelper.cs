@@ -339,10 +339,6 @@ namespace SolsaNor.TelCIO.Library
                 service.Start();
                 service.WaitForStatus(ServiceControllerStatus.Running, timeout);
             }
-            catch
-            {
-                throw;
-            }
             finally
             {
                 service.Close();
@@ -453,24 +449,21 @@ namespace SolsaNor.TelCIO.Library
 
             string filePath = System.IO.Path.Combine(targetFolderPath, fileName);
 
-            using (MemoryStream tempStrm = new MemoryStream())
+            using (MemoryStream responseStream = new MemoryStream())
             {
-                using (MemoryStream responseStream = new MemoryStream())
+                using (Stream objStream = response.GetResponseStream())
                 {
-                    using (Stream objStream = response.GetResponseStream())
+                    int count;
+                    byte[] buf = new byte[1024];
+                    while ((count = objStream.Read(buf, 0, buf.Length)) > 0)
                     {
-                        int count;
-                        byte[] buf = new byte[1024];
-                        while ((count = objStream.Read(buf, 0, buf.Length)) > 0)
-                        {
-                            responseStream.Write(buf, 0, count);
-                        }
+                        responseStream.Write(buf, 0, count);
                     }
-                    responseStream.Position = 0;
-                    using (ZipFile zip = ZipFile.Read(responseStream))
-                    {
-                        zip.Save(filePath);
-                    }
+                }
+                responseStream.Position = 0;
+                using (ZipFile zip = ZipFile.Read(responseStream))
+                {
+                    zip.Save(filePath);
                 }
             }
             log.DebugFormat("Fichier {0} récupéré", filePath);
@@ -513,24 +506,21 @@ namespace SolsaNor.TelCIO.Library
             {
                 if (httpWebResponse.StatusCode == HttpStatusCode.OK)
                 {
-                    using (MemoryStream tempStrm = new MemoryStream())
+                    using (MemoryStream responseStream = new MemoryStream())
                     {
-                        using (MemoryStream responseStream = new MemoryStream())
+                        using (Stream objStream = response.GetResponseStream())
                         {
-                            using (Stream objStream = response.GetResponseStream())
+                            int count;
+                            byte[] buf = new byte[1024];
+                            while ((count = objStream.Read(buf, 0, buf.Length)) > 0)
                             {
-                                int count;
-                                byte[] buf = new byte[1024];
-                                while ((count = objStream.Read(buf, 0, buf.Length)) > 0)
-                                {
-                                    responseStream.Write(buf, 0, count);
-                                }
+                                responseStream.Write(buf, 0, count);
                             }
-                            responseStream.Position = 0;
-                            using (ZipFile zip = ZipFile.Read(responseStream))
-                            {
-                                zip.Save(fileName);
-                            }
+                        }
+                        responseStream.Position = 0;
+                        using (ZipFile zip = ZipFile.Read(responseStream))
+                        {
+                            zip.Save(fileName);
                         }
                     }
                     log.DebugFormat("Fichier {0} récupéré", fileName);

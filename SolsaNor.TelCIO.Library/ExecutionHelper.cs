@@ -48,8 +48,7 @@ namespace SolsaNor.TelCIO.Library
                         fileConfig.Products.Products.TryGetValue(product.Name, out abonnement);
                         if (abonnement != null && abonnement.DownloadEnabled && !string.IsNullOrEmpty(abonnement.Folder))
                         {
-                            ExecuteProductFilesResultType resultType = new ExecuteProductFilesResultType();
-                            resultType = distHelper.UpdateProduct(product.Name);
+                            ExecuteProductFilesResultType resultType = distHelper.UpdateProduct(product.Name);
 
                             if (resultType.Files.Count > 0)
                             {

@@ -69,11 +69,10 @@ namespace SolsaNor.TelCIO.Library
 
                 if (planConfig.Days.Contains(dow.ToString()))
                 {
-                    var fileName = string.Empty;
                     var arguments = " -queryMode:" + LowLevel.WinServiceMode;
                     var currentPath = Path.GetDirectoryName(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
 
-                    fileName = Path.Combine(currentPath, "UpdaterTelCIO", LowLevel.ProcessAppConsoleUpdaterExeName);
+                    var fileName = Path.Combine(currentPath, "UpdaterTelCIO", LowLevel.ProcessAppConsoleUpdaterExeName);
 
                     try
                     {
