@@ -95,21 +95,21 @@ namespace SolsaNor.TelCIO.Config
             }
             else
             {
-                foreach (ExecuteProductFilesResultType abonnements in returnValue)
+                foreach (ExecuteProductFilesResultType abonnement in returnValue)
                 {
                     AbonnementConfiguration abonnementConfiguration;
-                    _fileConfig.Products.Products.TryGetValue(abonnements.ProductName, out abonnementConfiguration);
+                    _fileConfig.Products.Products.TryGetValue(abonnement.ProductName, out abonnementConfiguration);
                     if (abonnementConfiguration != null && abonnementConfiguration.DownloadEnabled)
                     {
-                        if (abonnements.IsOk)
+                        if (abonnement.IsOk)
                         {
-                            if (abonnements.Files.Count > 0)
+                            if (abonnement.Files.Count > 0)
                             {
-                                foreach (string file in abonnements.Files)
+                                foreach (string file in abonnement.Files)
                                 {
                                     records.Add(new ExecutionResult
                                     {
-                                        Abonnement = abonnements.ProductName,
+                                        Abonnement = abonnement.ProductName,
                                         Fichier = Path.GetFileName(file)
                                     });
                                 }
@@ -118,7 +118,7 @@ namespace SolsaNor.TelCIO.Config
                                     richTextBoxExecutionForm.SelectedText += Environment.NewLine;
                                 }
                                 richTextBoxExecutionForm.SelectionColor = Color.Info;
-                                richTextBoxExecutionForm.SelectedText += string.Format("Référentiel {0} : mise à jour terminée", abonnements.ProductName);
+                                richTextBoxExecutionForm.SelectedText += string.Format("Référentiel {0} : mise à jour terminée", abonnement.ProductName);
                             }
                             else
                             {
@@ -127,7 +127,7 @@ namespace SolsaNor.TelCIO.Config
                                     richTextBoxExecutionForm.SelectedText += Environment.NewLine;
                                 }
                                 richTextBoxExecutionForm.SelectionColor = Color.Info;
-                                richTextBoxExecutionForm.SelectedText += string.Format("Référentiel {0} : aucun fichier à télécharger", abonnements.ProductName);
+                                richTextBoxExecutionForm.SelectedText += string.Format("Référentiel {0} : aucun fichier à télécharger", abonnement.ProductName);
                             }
                         }
                         else
@@ -137,7 +137,7 @@ namespace SolsaNor.TelCIO.Config
                                 richTextBoxExecutionForm.SelectedText += Environment.NewLine;
                             }
                             richTextBoxExecutionForm.SelectionColor = Color.Error;
-                            richTextBoxExecutionForm.SelectedText += string.Format("Référentiel {0} : erreur lors du téléchargement", abonnements.ProductName);
+                            richTextBoxExecutionForm.SelectedText += string.Format("Référentiel {0} : erreur lors du téléchargement", abonnement.ProductName);
                         }
                     }
                     else
@@ -147,7 +147,7 @@ namespace SolsaNor.TelCIO.Config
                             richTextBoxExecutionForm.SelectedText += Environment.NewLine;
                         }
                         richTextBoxExecutionForm.SelectionColor = Color.Warning;
-                        richTextBoxExecutionForm.SelectedText += string.Format("Référentiel {0} : droit actif mais téléchargement désactivé", abonnements.ProductName);
+                        richTextBoxExecutionForm.SelectedText += string.Format("Référentiel {0} : droit actif mais téléchargement désactivé", abonnement.ProductName);
                     }
                 }
             }

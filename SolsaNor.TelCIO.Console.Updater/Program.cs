@@ -22,8 +22,8 @@ namespace SolsaNor.TelCIO.Console.Updater {
             try {
 
                 var configLoader = new SolsaNor.TelCIO.Library.ConfigurationLoader();
-                Library.ApplicationUpdater updat = new Library.ApplicationUpdater(configLoader.GetFullConfiguration(), queryMode);
-                updat.CheckLatestApp();
+                Library.ApplicationUpdater updater = new Library.ApplicationUpdater(configLoader.GetFullConfiguration(), queryMode);
+                updater.CheckLatestApp();
 
                 log.Info("Application End");
                 return 0;

@@ -26,8 +26,8 @@ namespace SolsaNor.TelCIO.Library
                 var destinationFileName = Path.GetFileName(source);
 
                 var port = string.IsNullOrEmpty(configuration.Port) ? string.Empty : ":" + configuration.Port;
-                var construct = "ftp://"+configuration.Ip + port + "/" + destinationFileName;
-                FtpWebRequest request = (FtpWebRequest)WebRequest.Create(construct);
+                var url = "ftp://"+configuration.Ip + port + "/" + destinationFileName;
+                FtpWebRequest request = (FtpWebRequest)WebRequest.Create(url);
                 request.Credentials = new NetworkCredential(configuration.Id, configuration.Password);
                 request.UsePassive = configuration.Mode == "PASSIF";
                 request.KeepAlive = false;

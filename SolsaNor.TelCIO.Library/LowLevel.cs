@@ -29,7 +29,7 @@ namespace SolsaNor.TelCIO.Library
 
         public static Tuple<DateTime, string, DateTime> GetDateLocalVersion(string productName, string path)
         {
-            var tulResult = new Tuple<DateTime,string,DateTime>(DateTime.MinValue, string.Empty, DateTime.MinValue);
+            var result = new Tuple<DateTime,string,DateTime>(DateTime.MinValue, string.Empty, DateTime.MinValue);
 
             try
             {
@@ -86,7 +86,7 @@ namespace SolsaNor.TelCIO.Library
 
                 }
 
-                tulResult = new Tuple<DateTime, string, DateTime>(localVersionDate, localVersionName, lastupdateDate);
+                result = new Tuple<DateTime, string, DateTime>(localVersionDate, localVersionName, lastupdateDate);
 
             }
             catch(Exception ex)
@@ -94,7 +94,7 @@ namespace SolsaNor.TelCIO.Library
                 log.Debug(string.Format("Error on GetDateLocalVersion > {0}", ex.Message));
             }
 
-            return tulResult;
+            return result;
 
 
 

@@ -66,7 +66,7 @@ namespace SolsaNor.TelCIO.Library
 
         public bool SendMail(string subject, string body)
         {
-            var simul = false;
+            var sent = false;
             if (IsCompleteConfig() )
             {
                 var message = new MailMessage(mailConfig.Email, mailConfig.To, subject, body);
@@ -78,7 +78,7 @@ namespace SolsaNor.TelCIO.Library
 
 
                     
-                    SmtpClient smptlClient = new SmtpClient(mailConfig.ServerName, smtpPort)
+                    SmtpClient smtpClient = new SmtpClient(mailConfig.ServerName, smtpPort)
                     {
                         UseDefaultCredentials = false,
                         Credentials = new NetworkCredential(mailConfig.UserName, mailConfig.Password),
@@ -86,12 +86,12 @@ namespace SolsaNor.TelCIO.Library
                         EnableSsl = true,
                         TargetName = "STARTTLS/smtp-mail.outlook.com"
                     };
-                    using (smptlClient)
+                    using (smtpClient)
                     {
-                        smptlClient.Send(message);
+                        smtpClient.Send(message);
                     }
 
-                    simul = true;
+                    sent = true;
 
                 }
                 else
@@ -124,11 +124,11 @@ namespace SolsaNor.TelCIO.Library
                     {
                         smtpClient.Send(message);
                     }
-                    simul = true;
+                    sent = true;
                 }
             }
           
-            return simul;
+            return sent;
 
         }
      

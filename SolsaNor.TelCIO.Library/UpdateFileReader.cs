@@ -19,7 +19,7 @@ namespace SolsaNor.TelCIO.Library
 
         public List<FileUpdateInfo> GetFileUpdateInfos()
         {
-            var file = new List<FileUpdateInfo>();
+            var infos = new List<FileUpdateInfo>();
 
             var nodeList = document.DocumentElement.SelectNodes("/Update/Files/File");
 
@@ -36,10 +36,10 @@ namespace SolsaNor.TelCIO.Library
                     Folder = childMapDirectoryNode.InnerText
                 };
 
-                file.Add(fileInfo);
+                infos.Add(fileInfo);
             }
 
-            return file;
+            return infos;
 
         }
 
