@@ -7,7 +7,7 @@ namespace SolsaNor.TelCIO.Config
         /// </summary>
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.TextBox txtFolder;
-        private System.Windows.Forms.Label labelFolderl;
+        private System.Windows.Forms.Label labelFolder;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
         private System.Windows.Forms.Button btnFolder;
         private System.Windows.Forms.CheckBox chkSuccessDownload;
@@ -47,7 +47,7 @@ namespace SolsaNor.TelCIO.Config
         private void InitializeComponent()
         {
             this.txtFolder = new System.Windows.Forms.TextBox();
-            this.labelFolderl = new System.Windows.Forms.Label();
+            this.labelFolder = new System.Windows.Forms.Label();
             this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
             this.btnFolder = new System.Windows.Forms.Button();
             this.chkSuccessDownload = new System.Windows.Forms.CheckBox();
@@ -75,14 +75,14 @@ namespace SolsaNor.TelCIO.Config
             this.txtFolder.TabIndex = 0;
             this.txtFolder.TextChanged += new System.EventHandler(this.btnFolder_TextChanged);
             // 
-            // labelFolderl
+            // labelFolder
             // 
-            this.labelFolderl.AutoSize = true;
-            this.labelFolderl.Location = new System.Drawing.Point(28, 73);
-            this.labelFolderl.Name = "labelFolderl";
-            this.labelFolderl.Size = new System.Drawing.Size(56, 13);
-            this.labelFolderl.TabIndex = 1;
-            this.labelFolderl.Text = "Répertoire";
+            this.labelFolder.AutoSize = true;
+            this.labelFolder.Location = new System.Drawing.Point(28, 73);
+            this.labelFolder.Name = "labelFolder";
+            this.labelFolder.Size = new System.Drawing.Size(56, 13);
+            this.labelFolder.TabIndex = 1;
+            this.labelFolder.Text = "Répertoire";
             // 
             // folderBrowserDialog1
             // 
@@ -259,7 +259,7 @@ namespace SolsaNor.TelCIO.Config
             this.Controls.Add(this.chkErrorDownload);
             this.Controls.Add(this.chkSuccessDownload);
             this.Controls.Add(this.btnFolder);
-            this.Controls.Add(this.labelFolderl);
+            this.Controls.Add(this.labelFolder);
             this.Controls.Add(this.txtFolder);
             this.Name = "AbonnementTabContent";
             this.Size = new System.Drawing.Size(994, 394);
