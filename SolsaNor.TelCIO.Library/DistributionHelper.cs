@@ -406,25 +406,22 @@ namespace SolsaNor.TelCIO.Library
             var url = serviceUrl + "/api/SoftwareUpdate/GetLastVersionTelCIO";
             log.Debug(string.Format("GetAppUpdate : {0}",url));
             var webRequest = GetWebRequest(url);
-            WebResponse response = webRequest.GetResponse();
+            using WebResponse response = webRequest.GetResponse();
             HttpWebResponse httpWebResponse = (HttpWebResponse)response;
             if (httpWebResponse.StatusCode != HttpStatusCode.OK)            
             {
                 if(httpWebResponse.StatusCode == HttpStatusCode.NoContent)
                 {
                     log.DebugFormat("StatusCode {0} ",httpWebResponse.StatusCode.ToString());
-                    response.Close();
                     return;
                 }
                 else if (httpWebResponse.StatusCode == HttpStatusCode.Unauthorized)
                 {
                     log.DebugFormat("StatusCode {0} > {1}", httpWebResponse.StatusCode.ToString(), "Problème lors de la récupération de la mise à jour.");
-                    response.Close();
                     return;
                 }
                 else
                 {
-                    response.Close();
                     throw new Exception(httpWebResponse.StatusCode.ToString());
                 }
             }
