@@ -215,6 +215,7 @@ namespace SolsaNor.TelCIO.Config
 
         private void menuQuit_Click(object sender, EventArgs e)
         {
+            notifyIcon1.Visible = false;
             Environment.Exit(0);
         }
 
